@@ -23,6 +23,7 @@ public static class Program {
 		Screen.orientation = args.Contains("portrait") ? ScreenOrientation.Portrait : ScreenOrientation.LandscapeLeft;
 		Input.gyro.attitude = Quaternion.identity;
 		Input.acceleration = Vector3.zero;
+		Input.axes.Clear();
 
 		var player = Place("Player", null, 0, 0, 0);
 		player.AddComponent<CharacterController>();
@@ -57,7 +58,7 @@ public static class Program {
 		return g;
 	}
 
-	// Words: gyro x y z w, accel x y z (both stay until changed), jump, tap x y.
+	// Words: gyro x y z w, accel x y z, axis h v (these stay until changed), jump, tap x y.
 	public static void Step(string line)
 	{
 		var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
@@ -69,6 +70,7 @@ public static class Program {
 			{
 				case "gyro": Input.gyro.attitude = new Quaternion(Number(++i), Number(++i), Number(++i), Number(++i)); break;
 				case "accel": Input.acceleration = new Vector3(Number(++i), Number(++i), Number(++i)); break;
+				case "axis": Input.axes["Horizontal"] = Number(++i); Input.axes["Vertical"] = Number(++i); break;
 				case "jump": Input.buttons.Add("Jump"); break;
 				case "tap": Input.tap = new Vector3(Number(++i), Number(++i), 0); break;
 			}

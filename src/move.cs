@@ -24,6 +24,7 @@ public class move : MonoBehaviour
 	CharacterController controller = (CharacterController)GetComponent(typeof(CharacterController));
 	if (controller.isGrounded)
 	{
+	moveDirection = new Vector3(Input.GetAxis("Horizontal"), 0, Input.GetAxis("Vertical"));
 	moveDirection = transform.TransformDirection(moveDirection);
 	moveDirection *= speed;
 	if (Input.GetButton("Jump"))

@@ -139,7 +139,9 @@ public static class Input {
 	public static Vector3 acceleration;
 	public static readonly HashSet<string> buttons = new HashSet<string>();
 	public static Vector3? tap;
+	public static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 	public static bool GetButton(string buttonName) => buttons.Contains(buttonName);
+	public static float GetAxis(string axisName) => axes.GetValueOrDefault(axisName);
 }
 
 public enum ScreenOrientation { Portrait, LandscapeLeft }

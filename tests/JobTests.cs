@@ -72,6 +72,21 @@ public class JobTests {
 	}
 
 	[Fact]
+	public void ThePlayerWalksAlongTheAxesAndJumps()
+	{
+		Program.Build();
+		Program.Step("");
+		Program.Step("axis 0 1");
+		Near(new Vector3(0, 0, 5 * 0.02f), Of("Player").position);
+		Program.Step("axis 0 0");
+		Near(new Vector3(0, 0, 5 * 0.02f), Of("Player").position);
+		Program.Step("jump");
+		Assert.True(Of("Player").position.y > 0);
+		Frames(40);
+		Assert.Equal(0, Of("Player").position.y);
+	}
+
+	[Fact]
 	public void AShakeNextToTheZombieStabsIt()
 	{
 		Program.Build();
