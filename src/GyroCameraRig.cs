@@ -40,6 +40,16 @@ public class GyroCameraRig : MonoBehaviour {
 		{
 			this.gyro = Input.gyro;
 			this.gyro.enabled = true;
+			if ( Screen.orientation == ScreenOrientation.LandscapeLeft )
+			{
+				camParent.transform.eulerAngles = new Vector3(90f, 90f, 0f); //Needed to rotate local gyro coordinates to world space
+				quatMult = new Quaternion( 0, 0, 0.7071f, 0.7071f );
+			}
+			else if ( Screen.orientation == ScreenOrientation.Portrait )
+			{
+				camParent.transform.eulerAngles = new Vector3(90f, 180f, 0f); //Needed to rotate local gyro coordinates to world space
+				quatMult = new Quaternion( 0, 0, 1f, 0f );
+			}
 			Screen.sleepTimeout = -1;
 		}
 		else
@@ -59,6 +69,9 @@ public class GyroCameraRig : MonoBehaviour {
 	void Update () 
 	{
 		if (gyroBool == true)
+		{
+			quatMap = gyro.attitude;
 			transform.localRotation = quatMap * quatMult;
+		}
 	}
 }

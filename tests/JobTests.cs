@@ -32,6 +32,19 @@ public class JobTests {
 		Near(new Vector3(-1, 0, 0), Of("Main Camera").rotation * Vector3.forward);
 	}
 
+	[Theory]
+	[InlineData("landscape")]
+	[InlineData("portrait")]
+	public void TheRigCameraTurnsAsTheMainCamera(string orientation)
+	{
+		Program.Build(orientation);
+		Program.Step("gyro 0.5 0.1 0.3 0.806");
+		var main = Of("Main Camera").rotation;
+		var rig = Of("Rig Camera").rotation;
+		Near(main * Vector3.forward, rig * Vector3.forward);
+		Near(main * new Vector3(0, 1, 0), rig * new Vector3(0, 1, 0));
+	}
+
 	[Fact]
 	public void WithoutAGyroscopeTheCamerasKeepTheirRotation()
 	{
