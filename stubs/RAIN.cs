@@ -5,7 +5,7 @@ public class RAINActionAttribute : System.Attribute {
 }
 
 public abstract class RAINAction {
-	public enum ActionResult { SUCCESS, RUNNING, FAILURE }
+	public enum ActionResult { SUCCESS, RUNNING }
 	public string actionName;
 	protected RAINAction() { newclass(); }
 	public virtual void newclass() { }
