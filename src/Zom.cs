@@ -2,10 +2,10 @@ using UnityEngine;
 
 public class Zom : MonoBehaviour {
 	/// <summary>
-	/// Both flags are static, so one hit sets them for every Zom at once.
+	/// Set on this Zom alone by the weapon that hits it.
 	/// </summary>
-	public static bool Stabbed;
-	public static bool Stab;
+	public bool Stabbed;
+	public bool Stab;
 	public int counter;
 	public int counter1;
 	public GameObject EnemyObject;

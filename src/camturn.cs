@@ -15,12 +15,12 @@ public class camturn : MonoBehaviour
 		if(turn == true)
 		{
 			trans1 = (int)transform.eulerAngles.y;
-			// Turns 10 degrees per frame until the angle read before the turn differs from the
-			// start by over 180.
+			// Turns 10 degrees per frame until the angle read before the turn is over 180 past the
+			// start, counted across 0.
 			transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y + -10, transform.eulerAngles.z);
 			
 		}
-		if(Mathf.Abs(trans - trans1) > 180)
+		if((trans - trans1 + 360) % 360 > 180)
 		turn = false;
 	}
 	

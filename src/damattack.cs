@@ -25,12 +25,12 @@ public class damattack : MonoBehaviour
 		{
 			other.GetComponent<Animation>().Play("death", PlayMode.StopAll);
 			Debug.Log("yess");
-			Zom.Stabbed = true;
+			Zom1.Stabbed = true;
 		}
 		if(attack > 1 && slash == true && other.gameObject.tag == "Damaged")
 		{
 			other.GetComponent<Animation>().Play("death", PlayMode.StopAll);
-			Zom.Stab = true;
+			Zom1.Stab = true;
 		}
 	}
 	
@@ -53,9 +53,11 @@ public class damattack : MonoBehaviour
 	{
 	Vector3 fwd = transform.TransformDirection (-Vector3.forward);
 	
-	// Sets slash when any collider lies within 1 unit behind this object.
+	// Sets slash while any collider lies within 1 unit behind this object, and clears it otherwise.
 	if (Physics.Raycast (transform.position, fwd, (float)1))
 	slash = true;
+	else
+	slash = false;
 	
 // counter goes up once per monster retagged to Damaged; every 100 costs one health.
 if (counter > 100)

@@ -62,13 +62,13 @@ public class JobTests {
 	{
 		Program.Build();
 		Program.Step("tap 20 80");
-		Frames(2);
+		Frames(20);
 		Of("Player").position = new Vector3(2, 0, 5);
 		Program.Step("");
 		Near(new Vector3(2, 0.5f, 5), Of("Follower").position);
-		Assert.Equal(340, Of("Follower").eulerAngles.y, 2);
-		Assert.Equal(340, Of("Pivot").eulerAngles.y, 2);
-		Assert.Equal(340, Of("Follow").localEulerAngles.y, 2);
+		Assert.Equal(160, Of("Follower").eulerAngles.y, 2);
+		Assert.Equal(160, Of("Pivot").eulerAngles.y, 2);
+		Assert.Equal(160, Of("Follow").localEulerAngles.y, 2);
 		Near(new Vector3(2, 1, 5), Of("Roto").position);
 	}
 
@@ -80,7 +80,11 @@ public class JobTests {
 		Frames(3);
 		Assert.Equal(0, Of("Player").eulerAngles.y, 2);
 		Program.Step("tap 20 80");
-		Frames(3);
+		Frames(25);
+		Assert.Equal(160, Of("Player").eulerAngles.y, 2);
+		Of("Player").eulerAngles = new Vector3(0, 180, 0);
+		Program.Step("tap 20 80");
+		Frames(25);
 		Assert.Equal(340, Of("Player").eulerAngles.y, 2);
 	}
 
@@ -104,17 +108,24 @@ public class JobTests {
 	{
 		Program.Build();
 		var zombie = GameObject.Find("Zombie");
+		var other = new GameObject("Other").AddComponent<Zom>();
 		Frames(3);
 		Assert.Equal("Damaged", zombie.tag);
-		Assert.Null(zombie.GetComponent<Animation>().clip);
+		var hand = Of("Hand").position;
+		Of("Hand").position = new Vector3(5, 5, 5);
 		Program.Step("accel 2 0 0");
 		Program.Step("");
+		Assert.Null(zombie.GetComponent<Animation>().clip);
+		Of("Hand").position = hand;
+		Program.Step("accel 0 0 0");
+		Program.Step("");
 		Assert.Equal("death", zombie.GetComponent<Animation>().clip);
-		Assert.True(Zom.Stab);
+		Assert.True(zombie.GetComponent<Zom>().Stab);
 		Frames(15);
-		Assert.False(Zom.Stab);
+		Assert.False(zombie.GetComponent<Zom>().Stab);
 		Assert.Null(GameObject.Find("Zombie AI"));
 		Assert.Equal(1.6f + 16 * 0.06f, zombie.transform.position.z, 2);
+		Near(Vector3.zero, other.transform.position);
 	}
 
 	[Fact]
@@ -127,16 +138,17 @@ public class JobTests {
 		Frames(2);
 		Assert.Equal("Player", zombie.tag);
 		Assert.Null(zombie.GetComponent<Animation>().clip);
-		Assert.False(Zom.Stab);
+		Assert.False(zombie.GetComponent<Zom>().Stab);
 	}
 
 	[Fact]
 	public void AStabbedZombieIsPushedBackThenIdles()
 	{
 		Program.Build();
-		Zom.Stabbed = true;
+		var zom = GameObject.Find("Zombie").GetComponent<Zom>();
+		zom.Stabbed = true;
 		Frames(16);
-		Assert.False(Zom.Stabbed);
+		Assert.False(zom.Stabbed);
 		Assert.Equal("idle", GameObject.Find("Zombie").GetComponent<Animation>().clip);
 		Assert.Equal(1.6f + 16 * 0.04f, Of("Zombie").position.z, 2);
 	}
