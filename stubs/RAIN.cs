@@ -5,7 +5,7 @@ public class RAINActionAttribute : System.Attribute {
 }
 
 public abstract class RAINAction {
-	public enum ActionResult { SUCCESS, RUNNING }
+	public enum ActionResult { SUCCESS }
 	public string actionName;
 	protected RAINAction() { newclass(); }
 	public virtual void newclass() { }
@@ -21,14 +21,12 @@ public class AI {
 	public RAIN.Action.RAINAction action;
 	public RAIN.Action.RAINAction.ActionResult? result;
 
-	// Starts the action unless it is still running, executes it, and stops it once it has finished.
+	// Starts, executes and stops the action.
 	public void Think()
 	{
-		if (result != RAIN.Action.RAINAction.ActionResult.RUNNING)
-			action.Start(this);
+		action.Start(this);
 		result = action.Execute(this);
-		if (result != RAIN.Action.RAINAction.ActionResult.RUNNING)
-			action.Stop(this);
+		action.Stop(this);
 	}
 }
 
