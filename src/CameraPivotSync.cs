@@ -16,11 +16,11 @@ public class CameraPivotSync : MonoBehaviour {
 	void Update () 
 	{
 		// Looks the rig up by name every frame; rotation copies target's yaw, not target1's.
-		cameraivot = GameObject.Find("camGrandParent");
-	target1 = cameraivot.transform;
+		cameraPivot = GameObject.Find("camGrandParent");
+	target1 = cameraPivot.transform;
 		transform.eulerAngles = new Vector3(transform.eulerAngles.x, target.transform.eulerAngles.y ,transform.eulerAngles.z);
 		
 	}
 	
-	public GameObject cameraivot; 
+	public GameObject cameraPivot; 
 }

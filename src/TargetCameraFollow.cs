@@ -18,8 +18,8 @@ public class TargetCameraFollow : MonoBehaviour {
 	void Update () 
 	{
 		// Throws if no camGrandParent exists; with several, Find returns any one.
-		cameraivot = GameObject.Find("camGrandParent");
-	target1 = cameraivot.transform;
+		cameraPivot = GameObject.Find("camGrandParent");
+	target1 = cameraPivot.transform;
 		transform.eulerAngles = new Vector3(transform.eulerAngles.x, target1.transform.eulerAngles.y ,transform.eulerAngles.z);
 		// Net result: target's x and z, half a unit above it, facing the rig's yaw.
 		transform.position = new Vector3(transform.position.x, target.transform.position.y +0.5f, transform.position.z); 
@@ -28,5 +28,5 @@ public class TargetCameraFollow : MonoBehaviour {
 		
 	}
 	
-	public GameObject cameraivot; 
+	public GameObject cameraPivot; 
 }
