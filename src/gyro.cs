@@ -3,7 +3,7 @@ using UnityEngine;
 public class gyro : MonoBehaviour 
 {
 	public static bool gyroBool;
-	private Gyroscope d;
+	private Gyroscope gyroscope;
 	private Quaternion quatMult;
 	private Quaternion quatMap;
 	GameObject camGrandparent;
@@ -33,8 +33,8 @@ public class gyro : MonoBehaviour
 		
 		if (gyroBool == true)
 		{
-			d = Input.gyro;
-			d.enabled = true;
+			gyroscope = Input.gyro;
+			gyroscope.enabled = true;
 			
 			// Only LandscapeLeft and Portrait are handled; the tilt puts the device's flat pose
 			// facing forward.
@@ -61,8 +61,7 @@ public class gyro : MonoBehaviour
 		{
 			// Set as local rotation so camParent's fixed tilt and the grandparent's turning apply
 			// on top.
-			Quaternion quatMapMerge = d.attitude * rotFix;
-			transform.localRotation = quatMapMerge;
+			transform.localRotation = gyroscope.attitude * rotFix;
 		}
 	}
 }
