@@ -54,7 +54,7 @@ public class damattack : MonoBehaviour
 	Vector3 fwd = transform.TransformDirection (-Vector3.forward);
 	
 	// Sets slash while any collider lies within 1 unit behind this object, and clears it otherwise.
-	if (Physics.Raycast (transform.position, fwd, (float)1))
+	if (Physics.Raycast (transform.position, fwd, 1))
 	slash = true;
 	else
 	slash = false;
