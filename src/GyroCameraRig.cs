@@ -50,7 +50,7 @@ public class GyroCameraRig : MonoBehaviour {
 				camParent.transform.eulerAngles = new Vector3(90f, 180f, 0f); //Needed to rotate local gyro coordinates to world space
 				quatMult = new Quaternion( 0, 0, 1f, 0f );
 			}
-			Screen.sleepTimeout = -1;
+			Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		}
 		else
 			print ( "NO GYRO" );

@@ -47,9 +47,8 @@ public class gyro : MonoBehaviour
 				rotFix = new Quaternion( 0, 0, 0.7071f, 0.7071f ); //Needed to rotate local gyro coordinates to world space
 			else if ( Screen.orientation == ScreenOrientation.Portrait )
 				rotFix = new Quaternion( 0, 0, 1f, 0f ); //Needed to rotate local gyro coordinates to world space
-			// -1 is SleepTimeout.NeverSleep, so the screen stays on while steering without
-			// touches.
-			Screen.sleepTimeout = -1;
+			// The screen stays on while steering without touches.
+			Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		}
 		else
 			print ( "NO GYRO" );

@@ -151,6 +151,10 @@ public static class Screen {
 	public static int sleepTimeout;
 }
 
+public static class SleepTimeout {
+	public const int NeverSleep = -1;
+}
+
 public static class SystemInfo {
 	public static bool supportsGyroscope;
 }
